@@ -149,14 +149,14 @@ namespace Controller.Tests
             Form.Invoke(act);
         }
 
-        public T Control<T>(string name) where T : Control
+        public Control Find(string name)
         {
-            return Ui(() => (T)Form.Controls.Find(name, true)[0]);
+            return Ui(() => Form.Controls.Find(name, true)[0]);
         }
 
         public string Text(string name)
         {
-            return Ui(() => Form.Controls.Find(name, true)[0].Text);
+            return Ui(() => Find(name).Text);
         }
 
         public object Field(string name)

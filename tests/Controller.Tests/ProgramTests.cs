@@ -27,9 +27,9 @@ namespace Controller.Tests
             station = program.Station;
         }
 
-        private bool Visible(string control) => program.Ui(() => program.Form.Controls.Find(control, true)[0].Visible);
+        private bool Visible(string control) => program.Ui(() => program.Find(control).Visible);
 
-        private Color ForeColor(string control) => program.Ui(() => program.Form.Controls.Find(control, true)[0].ForeColor);
+        private Color ForeColor(string control) => program.Ui(() => program.Find(control).ForeColor);
 
         private void WaitText(string control, string text) =>
             RunningProgram.WaitUntil(() => program.Text(control) == text, 10, control + " = " + text);
@@ -38,12 +38,13 @@ namespace Controller.Tests
         private string LastFromTuner(string prefix) =>
             station.Since(0).Last(line => line.StartsWith("tuner -> " + prefix)).Substring(9 + prefix.Length);
 
-        private static void Run(string file, string arguments)
+        private static string Run(string file, string arguments)
         {
             using (Process process = Process.Start(new ProcessStartInfo(file, arguments) { UseShellExecute = false, RedirectStandardOutput = true }))
             {
-                process.StandardOutput.ReadToEnd();
+                string output = process.StandardOutput.ReadToEnd();
                 process.WaitForExit();
+                return output;
             }
         }
 
@@ -473,13 +474,7 @@ namespace Controller.Tests
         }
 
         /// <summary>The ids of the open windows titled as the main window.</summary>
-        private static string[] Windows()
-        {
-            using (Process list = Process.Start(new ProcessStartInfo("wmctrl", "-l") { UseShellExecute = false, RedirectStandardOutput = true }))
-            {
-                return list.StandardOutput.ReadToEnd().Split('\n').Where(line => line.EndsWith("AT-1500 Controller"))
-                    .Select(line => line.Split(' ')[0]).ToArray();
-            }
-        }
+        private static string[] Windows() => Run("wmctrl", "-l").Split('\n')
+            .Where(line => line.EndsWith("AT-1500 Controller")).Select(line => line.Split(' ')[0]).ToArray();
     }
 }
