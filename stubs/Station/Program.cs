@@ -43,14 +43,19 @@ double Swr()
 {
     int band = Band();
     if (band < 0) return 9.99;
+    double middle = (bands[band].Low + bands[band].High) / 2.0;
     double swr = operate
         ? 1 + 100 * (Math.Abs(C - 1e7 / f) / (1e7 / f) + Math.Abs(L - 1e4 / f) / (1e4 / f))
-        : 1 + 40 * Math.Abs(f - (bands[band].Low + bands[band].High) / 2.0) / ((bands[band].Low + bands[band].High) / 2.0);
+        : 1 + 40 * Math.Abs(f - middle) / middle;
     return Math.Min(swr, 9.99);
 }
 
 string SwrMessage() => "#S:" + Swr().ToString("0.00");
-string EffMessage() => "#E:" + (100 * (1 - Math.Pow((Swr() - 1) / (Swr() + 1), 2))).ToString("0.0");
+string EffMessage()
+{
+    double swr = Swr();
+    return "#E:" + (100 * (1 - Math.Pow((swr - 1) / (swr + 1), 2))).ToString("0.0");
+}
 string FreqMessage() => "#F:" + ((int)f).ToString("D5");
 string CMessage() => "#C:" + C + " pF";
 string LMessage() => "#L:" + L.ToString("0.00") + "uH";

@@ -38,10 +38,16 @@ namespace Controller.Tests
             }
         }
 
+        /// <summary>The newest build of a file below a project's folder of the repo.</summary>
+        public static string Built(string project, string file)
+        {
+            return Directory.GetFiles(Path.Combine(Root, project, "bin"), file, SearchOption.AllDirectories)
+                .OrderByDescending(File.GetLastWriteTimeUtc).First();
+        }
+
         public void Start()
         {
-            string dll = Directory.GetFiles(Path.Combine(Root, "stubs", "Station", "bin"), "Station.dll", SearchOption.AllDirectories)
-                .OrderByDescending(File.GetLastWriteTimeUtc).First();
+            string dll = Built(Path.Combine("stubs", "Station"), "Station.dll");
             process = new Process
             {
                 StartInfo = new ProcessStartInfo("dotnet", "\"" + dll + "\" --tci-port " + TciPort)

@@ -429,8 +429,7 @@ namespace Controller.Tests
         public void Exit_StopsTuningAndSavesTheSweepAndThePosition()
         {
             string folder = Path.Combine(program.Home, "exit");
-            string build = Path.GetDirectoryName(Directory.GetFiles(Path.Combine(Station.Root, "src", "bin"), "Controller.exe", SearchOption.AllDirectories)
-                .OrderByDescending(File.GetLastWriteTimeUtc).First());
+            string build = Path.GetDirectoryName(Station.Built("src", "Controller.exe"));
             Directory.CreateDirectory(folder);
             foreach (string file in Directory.GetFiles(build)) File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
             string configFile = Path.Combine(folder, "Controller.exe.config");
