@@ -24,7 +24,28 @@ namespace AT_1500
                 Dispatcher.PushFrame(frame);
             };
             dispatcherPump.Start();
-            Application.Run(new Form1());
+            Form1 main = new Form1();
+#if !WINDOWS
+            // Mono stacks Form1's child windows in the order it creates them, which hides the labels behind pictureBox2,
+            // and leaves a control hidden or empty at that time where it was: once Form1 is shown, and whenever a control
+            // shows or resizes, this brings the controls to the front from the last to the first, as they are designed.
+            main.Shown += (sender, e) =>
+            {
+                Control[] controls = new Control[main.Controls.Count];
+                main.Controls.CopyTo(controls, 0);
+                EventHandler restack = (control, args) =>
+                {
+                    for (int i = controls.Length - 1; i >= 0; i--) controls[i].BringToFront();
+                };
+                foreach (Control control in controls)
+                {
+                    control.VisibleChanged += restack;
+                    control.SizeChanged += restack;
+                }
+                restack(main, e);
+            };
+#endif
+            Application.Run(main);
         }
     }
 }
