@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Concurrent;
 using System.ComponentModel;
 using System.IO;
 using System.IO.Ports;
@@ -46,7 +47,8 @@ namespace AT_1500
         public static string val_tune = string.Empty;
         public static string val_pwr = string.Empty;
         public static string store_val_pwr = string.Empty;
-        public static string val_swr = string.Empty;
+        // "0", as Label_swr shows, until the tuner's first SWR: SWR_Print parses it on power alone.
+        public static string val_swr = "0";
         public static string val_error = string.Empty;
         public static string val_write_memory = string.Empty;
         public static string val_memory = string.Empty;
@@ -120,11 +122,11 @@ namespace AT_1500
         public static bool swr_display_mode = false;
 
         /// <summary>
-        /// Filled by the receive callbacks and drained by parse_UART_data and parse_TCI. Each entry
-        /// is one message.
+        /// Filled by the receive callbacks on their I/O threads and drained by parse_UART_data and
+        /// parse_TCI on the UI thread, hence concurrent. Each entry is one message.
         /// </summary>
-        public static Queue<string> queue_uart = new Queue<string>();
-        public static Queue<string> queue_TCI = new Queue<string>();
+        public static ConcurrentQueue<string> queue_uart = new ConcurrentQueue<string>();
+        public static ConcurrentQueue<string> queue_TCI = new ConcurrentQueue<string>();
 
         public static bool tune_enable = false;
         public static bool store_tune_enable = false;
@@ -399,8 +401,8 @@ namespace AT_1500
                 int bytesRead = nwStream.EndRead(ar);
                 if (bytesRead > 0)
                 {
-                    nwStream.BeginRead(buffer, 0, buffer.Length, ReadCallback, new { Stream = nwStream, Buffer = buffer });
                     queue_uart.Enqueue(System.Text.Encoding.UTF8.GetString(buffer, 0, bytesRead));
+                    nwStream.BeginRead(buffer, 0, buffer.Length, ReadCallback, new { Stream = nwStream, Buffer = buffer });
 
                 }
                 else
@@ -1032,8 +1034,8 @@ namespace AT_1500
         #endregion
         #region TCP/IP
         /// <summary>
-        /// Runs on the websocket client's thread. parse_TCI is also called from ParseTimer on the
-        /// UI thread, so the TCI queue is drained from both.
+        /// Runs on the websocket client's thread. The TCI queue is drained on the UI thread only,
+        /// here through BeginInvoke and also by ParseTimer.
         /// </summary>
         private void MessageReceived(object sender, MessageReceivedEventArgs args)
         {
@@ -1042,7 +1044,7 @@ namespace AT_1500
 
             queue_TCI.Enqueue(str);
 
-            parse_TCI();
+            if (InvokeRequired) BeginInvoke(new MyDelegate_TCI(parse_TCI));
 
         }
 
@@ -1141,10 +1143,11 @@ namespace AT_1500
                 case 2:
                     cat_str = "";
                     // Mode 2 scans for a text frame that starts at 'F' (0x46) and ends at ';'
-                    // (0x3B) or after 14 bytes. startFound and len are locals, so a frame split
-                    // across two DataReceived events is lost. When several complete frames arrive
-                    // in one batch, the last one sets long_freq. With no complete frame, long_freq
-                    // stays 0 and nothing is sent.
+                    // (0x3B) or after 14 bytes; bytes outside a frame, such as the tail of one
+                    // begun in an earlier batch, close nothing. startFound and len are locals, so
+                    // a frame split across two DataReceived events is lost. When several complete
+                    // frames arrive in one batch, the last one sets long_freq. With no complete
+                    // frame, long_freq stays 0 and nothing is sent.
                     foreach (byte element in buff)
                     {
 
@@ -1160,7 +1163,7 @@ namespace AT_1500
                         else if (startFound)
                             catmessageBytes[len++] = element;
 
-                        if (len == catmsglen | element == 0x3B)
+                        if (startFound & (len == catmsglen | element == 0x3B))
                         {
                             cat_str = Encoding.UTF8.GetString(catmessageBytes);
                             // catmessageBytes is always 14 bytes, so the decoded string is 14
@@ -1208,7 +1211,7 @@ namespace AT_1500
 
             // parsing and msgpos are fields, so a frame begun in one DataReceived event continues
             // in the next. A frame opens at '#' and closes at ';' or once 10 bytes are stored.
-            // Bytes before a '#' are not stored.
+            // Bytes before a '#' are not stored and close nothing.
             foreach (byte element in buff)
             {
                 if (!parsing && element == '#')
@@ -1223,7 +1226,7 @@ namespace AT_1500
                
 
 
-                if (msgpos == msglen || element == ';')
+                if (parsing && (msgpos == msglen || element == ';'))
                 {
                     try
                     {
@@ -1273,9 +1276,8 @@ namespace AT_1500
 
             string str = "(null)";
             string cap_string = "(null)";
-            while (queue_TCI.Count > 0)
+            while (queue_TCI.TryDequeue(out str))
             {
-                str = queue_TCI.Dequeue();
                 if (!(str == null))
                 {
                     if (str.IndexOf("trx:0,false;") == 0)
@@ -1377,9 +1379,8 @@ namespace AT_1500
 
         public void parse_UART_data()
         {
-            while (queue_uart.Count > 0)
+            while (queue_uart.TryDequeue(out messageStr))
             {
-                messageStr = queue_uart.Dequeue();
                 if (!String.IsNullOrEmpty(messageStr))
                 {
 
@@ -1392,11 +1393,13 @@ namespace AT_1500
                     {
                         case "F":
 
-                            val_Freq = messageStr.Replace("#F:", "");
-                            // val_Freq is published only when it parses as a positive number. The
+                            // A frequency that does not parse, such as two messages in one TCP
+                            // read, is skipped. val_Freq is published only when it is positive. The
                             // same string is reused by case "S" and by pictureBox4_Paint as the
                             // frequency of the current reading.
-                            if (int.Parse(val_Freq) > 0)
+                            if (!int.TryParse(messageStr.Replace("#F:", ""), out int int_freq)) break;
+                            val_Freq = messageStr.Replace("#F:", "");
+                            if (int_freq > 0)
                             {
                                 ready_data = "F";
                                 ready_uart = "1";
@@ -1702,9 +1705,9 @@ namespace AT_1500
 
                 try
                 {
-                    // CanWrite false and an IOException both show LOST TCP. The command is not
-                    // retried.
-                    if (stream.CanWrite)
+                    // No stream (the first connection failed), CanWrite false and an IOException
+                    // all show LOST TCP. The command is not retried.
+                    if (stream != null && stream.CanWrite)
                     {
                         stream.Write(data, 0, data.Length);
                     }
@@ -1900,7 +1903,7 @@ namespace AT_1500
                 for (int i = 0; i < array_i; i++)
                 {
                     // Writes "freq;swr" lines, the layout Form1_Load reads back.
-                    string write_str = array_freq[i].ToString() + ";" + array_swr[i].ToString();
+                    string write_str = array_freq[i].ToString() + ";" + array_swr[i].ToString(CultureInfo.InvariantCulture);
                     sw.WriteLine(write_str);
                 }
                 sw.Close();
@@ -2535,7 +2538,8 @@ namespace AT_1500
             {
                 graph.DrawRectangle(pen1, 0, 0, 450, 352);
             }
-            
+            pen.Dispose();
+            pen1.Dispose();
         }
         /// <summary>
         /// Animates the two needles of the cross-needle view every 4 ms. The SWR needle pivots at
@@ -2583,9 +2587,9 @@ namespace AT_1500
             }
             d1_angle = (Math.PI / 180) * (341 - swr_angle[swr_angel_iter]);
             d2_angle = (Math.PI / 180) * (pwr_angle[pwr_angel_iter] - 159);
-            d1_angelp = (Math.PI / 180) * (341 - swr_angle[(int)store_angle1]);
+            d1_angelp = (Math.PI / 180) * (341 - store_angle1);
             d2_angelp = (Math.PI / 180) * (store_angle2 - 159);
-            d1_angleg = (Math.PI / 180) * (341 - swr_angle[(int)store_angle1]);
+            d1_angleg = (Math.PI / 180) * (341 - store_angle1);
             d2_angleg = (Math.PI / 180) * (store_angle2 - 159);
 
             // The needles move step by step instead of jumping. store_angle1 and store_angle2 keep
@@ -2910,12 +2914,14 @@ namespace AT_1500
             pictureBox_SWR_Graph.Image = Properties.Resources.key_swr;
         }
         /// <summary>
-        /// Starts a sweep of the current band. tune_enable is saved and cleared, so TCI tune
-        /// requests and the tune button send nothing during the sweep; start_swr_meter restores it
-        /// at the end.
+        /// Starts a sweep of the current band. The sweep tunes through the radio's TCI client, so
+        /// in the CAT modes, where client is null, the key does nothing. tune_enable is saved and
+        /// cleared, so TCI tune requests and the tune button send nothing during the sweep;
+        /// start_swr_meter restores it at the end.
         /// </summary>
         private void pictureBox_SWR_Graph_MouseDown(object sender, MouseEventArgs e)
         {
+            if (client == null) return;
             this.Cursor = Cursors.WaitCursor;
             // Step in kHz from the setting. Other values keep the previous step, which is 0 before
             // the first sweep.

@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Net.Sockets;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using AT_1500;
@@ -38,6 +39,13 @@ namespace Controller.Tests
         private string LastFromTuner(string prefix) =>
             station.Since(0).Last(line => line.StartsWith("tuner -> " + prefix)).Substring(9 + prefix.Length);
 
+        /// <summary>Messages from the tuner, as the program's own parse reads them.</summary>
+        private void FromTuner(params string[] messages) => program.Ui(() =>
+        {
+            foreach (string message in messages) Form1.queue_uart.Enqueue(message);
+            program.Form.parse_UART_data();
+        });
+
         private static string Run(string file, string arguments)
         {
             using (Process process = Process.Start(new ProcessStartInfo(file, arguments) { UseShellExecute = false, RedirectStandardOutput = true }))
@@ -56,6 +64,20 @@ namespace Controller.Tests
             station.WaitFor("tuner -> #AT_ONLINE", 0);
             RunningProgram.WaitUntil(() => Form1.AT_ONLINE == "AT_ONLINE", 10, "AT_ONLINE");
             Assert.False(Visible("label_error"));
+
+            // Before any SWR has come, power alone, as with the tune locked, moves the needle meter.
+            program.Call("sWRmodeToolStripMenuItem_Click", null, EventArgs.Empty);
+            try
+            {
+                FromTuner("#P:  10");
+                RunningProgram.WaitUntil(() => Form1.store_angle2 >= Form1.pwr_angle[10], 10, "power needle at 10 W");
+                FromTuner("#P:   0");
+                RunningProgram.WaitUntil(() => Form1.store_angle2 == 0, 10, "power needle at rest");
+            }
+            finally
+            {
+                program.Call("sWRmodeToolStripMenuItem_Click", null, EventArgs.Empty);
+            }
         }
 
         [Fact]
@@ -134,6 +156,22 @@ namespace Controller.Tests
                 program.SetField("silence_mode", false);
                 Settings.Default.ant_auto = false;
                 Settings.Default.band_20 = 1;
+            }
+
+            // With no tuner link, as after a failed first connection, the radio's frequency shows
+            // LOST TCP and the radio stays linked.
+            NetworkStream link = Form1.stream;
+            Form1.stream = null;
+            try
+            {
+                mark = station.Mark;
+                station.Operate("vfo 7070000");
+                RunningProgram.WaitUntil(() => Visible("label_error") && program.Text("label_error") == "LOST\nTCP", 10, "LOST TCP");
+                Assert.DoesNotContain("radio client closed", station.Since(mark));
+            }
+            finally
+            {
+                Form1.stream = link;
             }
         }
 
@@ -240,6 +278,15 @@ namespace Controller.Tests
                 Assert.True(Visible("pictureBox5"));
                 Assert.Equal(new[] { "100W", "50W", "10W" }, new[] { "label_swr100", "label_swr50", "label_swr10" }.Select(program.Text));
 
+                // A lower SWR brings the needle back: 2.00 (50.0°) then 1.50 ends at 36.0°, within
+                // one rising step; then 1.00 rests it at 0.
+                FromTuner("#S:2.00");
+                RunningProgram.WaitUntil(() => Form1.store_angle1 >= 50.0, 10, "SWR needle at 2.00");
+                FromTuner("#S:1.50");
+                RunningProgram.WaitUntil(() => Form1.store_angle1 <= 36.0 + 2, 10, "SWR needle back at 1.50");
+                FromTuner("#S:1.00");
+                RunningProgram.WaitUntil(() => Form1.store_angle1 == 0, 10, "SWR needle at rest");
+
                 station.Operate("tune");
                 station.WaitFor("tuner -> #P:  10", mark);
                 RunningProgram.WaitUntil(() => Form1.store_angle2 >= Form1.pwr_angle[10], 10, "power needle at 10 W");
@@ -260,6 +307,16 @@ namespace Controller.Tests
         [Fact]
         public void BandSweep_TunesEachStepAndChartsTheReportedSwr()
         {
+            // Without the radio's TCI client, as in the CAT modes, the key starts nothing.
+            Assert.False(program.Ui(() =>
+            {
+                var radio = Form1.client;
+                Form1.client = null;
+                program.Press("pictureBox_SWR_Graph_MouseDown");
+                Form1.client = radio;
+                return Form1.dispatcherTimer_start_swr_meter.IsEnabled;
+            }));
+
             int mark = station.Mark;
             station.Operate("vfo 10120000");
             station.WaitFor("tuner -> #F:10120", mark);
@@ -340,11 +397,6 @@ namespace Controller.Tests
         {
             int[] freqs = (int[])program.Field("array_freq");
             float[] swrs = (float[])program.Field("array_swr");
-            void FromTuner(params string[] messages) => program.Ui(() =>
-            {
-                foreach (string message in messages) Form1.queue_uart.Enqueue(message);
-                program.Form.parse_UART_data();
-            });
 
             Form1.array_i = 0;
             Form1.flag_swr_ant_start = true;
@@ -358,6 +410,9 @@ namespace Controller.Tests
                 FromTuner("#S:1.40");
                 Assert.Equal(1, Form1.array_i);
                 Assert.Equal(1.40f, swrs[0]);
+                // Two messages in one TCP read: the frequency is skipped, the reading stays at 7050.
+                FromTuner("#F:14200#C:1418 pF", "#S:1.45");
+                Assert.Equal(1, Form1.array_i);
                 FromTuner("#F:00900", "#S:2.00");
                 Assert.Equal(1, Form1.array_i);
             }
