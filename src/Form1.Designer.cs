@@ -142,7 +142,7 @@ namespace AT_1500
             this.label_FREQ.Size = new System.Drawing.Size(0, 84);
             this.label_FREQ.TabIndex = 5;
             this.label_FREQ.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.label_FREQ.Click += new System.EventHandler(this.label4_Click);
+            this.label_FREQ.Click += new System.EventHandler(this.label_FREQ_Click);
             // 
             // button_config
             // 
@@ -154,7 +154,7 @@ namespace AT_1500
             this.button_config.TabIndex = 6;
             this.button_config.Text = "config";
             this.button_config.UseVisualStyleBackColor = true;
-            this.button_config.Click += new System.EventHandler(this.button2_Click);
+            this.button_config.Click += new System.EventHandler(this.button_config_Click);
             // 
             // label1
             // 
@@ -316,8 +316,8 @@ namespace AT_1500
             this.label_ant.Text = "Memory:";
             this.label_ant.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.label_ant.MouseClick += new System.Windows.Forms.MouseEventHandler(this.label_ant_MouseClick);
-            this.label_ant.MouseEnter += new System.EventHandler(this.label7_MouseEnter);
-            this.label_ant.MouseLeave += new System.EventHandler(this.label7_MouseLeave);
+            this.label_ant.MouseEnter += new System.EventHandler(this.label_ant_MouseEnter);
+            this.label_ant.MouseLeave += new System.EventHandler(this.label_ant_MouseLeave);
             // 
             // Label_memory
             // 
@@ -816,7 +816,7 @@ namespace AT_1500
             this.toolStripMenuItem_tune_lock.Name = "toolStripMenuItem_tune_lock";
             this.toolStripMenuItem_tune_lock.Size = new System.Drawing.Size(212, 32);
             this.toolStripMenuItem_tune_lock.Text = "Tune_Lock";
-            this.toolStripMenuItem_tune_lock.Click += new System.EventHandler(this.toolStripMenuItem1_Click);
+            this.toolStripMenuItem_tune_lock.Click += new System.EventHandler(this.toolStripMenuItem_tune_lock_Click);
             // 
             // antAutomodeToolStripMenuItem
             // 
@@ -881,7 +881,7 @@ namespace AT_1500
             this.label_swr10.Size = new System.Drawing.Size(51, 20);
             this.label_swr10.TabIndex = 69;
             this.label_swr10.Text = "100W";
-            this.label_swr10.Click += new System.EventHandler(this.label7_Click);
+            this.label_swr10.Click += new System.EventHandler(this.label_swr10_Click);
             // 
             // label_swr50
             // 

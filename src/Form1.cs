@@ -1849,12 +1849,12 @@ namespace AT_1500
         #endregion
         #region Event Handler
 
-        private void label4_Click(object sender, EventArgs e)
+        private void label_FREQ_Click(object sender, EventArgs e)
         {
 
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void button_config_Click(object sender, EventArgs e)
         {
             if(config_form == false)
             {
@@ -2309,12 +2309,12 @@ namespace AT_1500
             }
         }
 
-        private void label7_MouseEnter(object sender, EventArgs e)
+        private void label_ant_MouseEnter(object sender, EventArgs e)
         {
             label_ant.ForeColor = Color.Lime;
         }
 
-        private void label7_MouseLeave(object sender, EventArgs e)
+        private void label_ant_MouseLeave(object sender, EventArgs e)
         {
             label_ant.ForeColor = Color.GhostWhite;
         }
@@ -2387,7 +2387,7 @@ namespace AT_1500
 
         }
 
-        private void label7_Click(object sender, EventArgs e)
+        private void label_swr10_Click(object sender, EventArgs e)
         {
 
         }
@@ -2397,7 +2397,7 @@ namespace AT_1500
             Form6 frm6 = new Form6();
             frm6.Show();
         }
-        private void toolStripMenuItem1_Click(object sender, EventArgs e)
+        private void toolStripMenuItem_tune_lock_Click(object sender, EventArgs e)
         {
             if (tune_enable)
             {
