@@ -229,9 +229,9 @@ namespace AT_1500
 
 
             Version version = Assembly.GetExecutingAssembly().GetName().Version;
-            DateTime a = new DateTime(2000, 1, 1);
-            a = a.AddDays(version.Build);
-            DateTime buildDateTime = a.AddSeconds(version.Revision * 2);
+            DateTime buildDate = new DateTime(2000, 1, 1);
+            buildDate = buildDate.AddDays(version.Build);
+            DateTime buildDateTime = buildDate.AddSeconds(version.Revision * 2);
 
 
 
@@ -1483,8 +1483,8 @@ namespace AT_1500
                             if (val_Freq != "")
                             {
                                 dataset_freq = int.Parse(val_Freq.Replace(".", ""));
-                                float dt = float.Parse(val_swr, System.Globalization.CultureInfo.InvariantCulture);
-                                dataset_swr = Convert.ToInt32(dt * 100);
+                                float swr = float.Parse(val_swr, System.Globalization.CultureInfo.InvariantCulture);
+                                dataset_swr = Convert.ToInt32(swr * 100);
                                 if (flag_swr_ant_start == true)
                                 {
 
@@ -1757,10 +1757,10 @@ namespace AT_1500
 
                     while ((buf = sr.ReadLine()) != null)
                     {
-                        string[] mass1 = buf.Split(';');
+                        string[] fields = buf.Split(';');
 
-                        array_freq_old[array_i_old] = int.Parse(mass1[0], System.Globalization.CultureInfo.InvariantCulture);
-                        array_swr_old[array_i_old] = float.Parse(mass1[1], System.Globalization.CultureInfo.InvariantCulture);
+                        array_freq_old[array_i_old] = int.Parse(fields[0], System.Globalization.CultureInfo.InvariantCulture);
+                        array_swr_old[array_i_old] = float.Parse(fields[1], System.Globalization.CultureInfo.InvariantCulture);
                         array_i_old++;
                     }
                 }
@@ -1930,13 +1930,13 @@ namespace AT_1500
         private void pictureBox1_Paint(object sender, PaintEventArgs e)
         {
             Graphics g = e.Graphics;
-            Pen blackPen = new Pen(Color.White, 1);
-            g.DrawLine(blackPen, 20, 20, 300, 20);
-            g.DrawLine(blackPen, 20, 20, 20, 0);
-            g.DrawLine(blackPen, 20, 10, 12, 0);
-            g.DrawLine(blackPen, 20, 10, 28, 0);
-            g.DrawLine(blackPen, 300, 9, 338, 9);
-            g.DrawLine(blackPen, 300, 31, 338, 31);
+            Pen whitePen = new Pen(Color.White, 1);
+            g.DrawLine(whitePen, 20, 20, 300, 20);
+            g.DrawLine(whitePen, 20, 20, 20, 0);
+            g.DrawLine(whitePen, 20, 10, 12, 0);
+            g.DrawLine(whitePen, 20, 10, 28, 0);
+            g.DrawLine(whitePen, 300, 9, 338, 9);
+            g.DrawLine(whitePen, 300, 31, 338, 31);
             
 
             // bypass "1" means operate. This runs on every repaint. In silence mode every operate
@@ -1963,26 +1963,26 @@ namespace AT_1500
                 }
 
                 Rectangle rec = new Rectangle(120, 9, 28, 22);
-                g.DrawRectangle(blackPen, rec);
+                g.DrawRectangle(whitePen, rec);
                 label_bypass.Text = "";
                 label_at.Text = "AT";
                 string cap_string_operate = "Mode:Operate";
                 udpClient.Send(Encoding.ASCII.GetBytes(cap_string_operate), Encoding.ASCII.GetBytes(cap_string_operate).Length, "127.0.0.1", UdpPort);
                 if (dir_cap == "1")
                 {
-                    g.DrawLine(blackPen, 190, 20, 190, 28);
-                    g.DrawLine(blackPen, 190, 32, 190, 38);
-                    g.DrawLine(blackPen, 181, 28, 199, 28);
-                    g.DrawLine(blackPen, 181, 32, 199, 32);
-                    g.DrawLine(blackPen, 188, 38, 192, 38);
+                    g.DrawLine(whitePen, 190, 20, 190, 28);
+                    g.DrawLine(whitePen, 190, 32, 190, 38);
+                    g.DrawLine(whitePen, 181, 28, 199, 28);
+                    g.DrawLine(whitePen, 181, 32, 199, 32);
+                    g.DrawLine(whitePen, 188, 38, 192, 38);
                 }
                 else
                 {
-                    g.DrawLine(blackPen, 70, 20, 70, 28);
-                    g.DrawLine(blackPen, 70, 32, 70, 38);
-                    g.DrawLine(blackPen, 61, 28, 79, 28);
-                    g.DrawLine(blackPen, 61, 32, 79, 32);
-                    g.DrawLine(blackPen, 68, 38, 72, 38);
+                    g.DrawLine(whitePen, 70, 20, 70, 28);
+                    g.DrawLine(whitePen, 70, 32, 70, 38);
+                    g.DrawLine(whitePen, 61, 28, 79, 28);
+                    g.DrawLine(whitePen, 61, 32, 79, 32);
+                    g.DrawLine(whitePen, 68, 38, 72, 38);
 
                 }
             }
@@ -2247,12 +2247,12 @@ namespace AT_1500
             {
                 int int_freq = int.Parse(val_Freq.Replace(".", "").Substring(0, 5));
 
-                int int_100 = int_freq / 20;
-                int_100 = int_freq - (int_100 * 20);
-                int_100 = (int_100 * 8) + 5;
+                int marker_x = int_freq / 20;
+                marker_x = int_freq - (marker_x * 20);
+                marker_x = (marker_x * 8) + 5;
 
                 Pen pen1 = new Pen(Color.Red, 4);
-                graph.DrawLine(pen1, int_100, 1, int_100, 5);
+                graph.DrawLine(pen1, marker_x, 1, marker_x, 5);
 
             }
 
@@ -2632,9 +2632,9 @@ namespace AT_1500
 
                 // val_swr must parse as a number here. pictureBox5_Paint draws the red frame while
                 // flag_swr_big is set, i.e. while SWR is above the swr_max_alarm setting.
-                float dt = float.Parse(val_swr, System.Globalization.CultureInfo.InvariantCulture);
-                float dt1 = (float)Properties.Settings.Default.swr_max_alarm;
-                if (dt > dt1)
+                float swr_new = float.Parse(val_swr, System.Globalization.CultureInfo.InvariantCulture);
+                float swr_alarm = (float)Properties.Settings.Default.swr_max_alarm;
+                if (swr_new > swr_alarm)
                 {
                     flag_swr_big = true;
                 }
@@ -2676,9 +2676,9 @@ namespace AT_1500
                 d2 = 260 + pwr_angle[(int)store_angle2] - 5;
                 d2_x1 = d2_x0 + (d2 * Math.Cos(d2_angleg));
                 d2_y1 = d2_y0 + (d2 * Math.Sin(d2_angleg));
-                float dt = float.Parse(val_swr, System.Globalization.CultureInfo.InvariantCulture);
-                float dt1 = (float)Properties.Settings.Default.swr_max_alarm;
-                if (dt > dt1)
+                float swr_new = float.Parse(val_swr, System.Globalization.CultureInfo.InvariantCulture);
+                float swr_alarm = (float)Properties.Settings.Default.swr_max_alarm;
+                if (swr_new > swr_alarm)
                 {
                     flag_swr_big = true;
                 }
@@ -2720,9 +2720,9 @@ namespace AT_1500
                 d2 = 260 + pwr_angle[(int)store_angle2] - 5;
                 d2_x1 = d2_x0 + (d2 * Math.Cos(d2_angleg));
                 d2_y1 = d2_y0 + (d2 * Math.Sin(d2_angleg));
-                float dt = float.Parse(val_swr, System.Globalization.CultureInfo.InvariantCulture);
-                float dt1 = (float)Properties.Settings.Default.swr_max_alarm;
-                if (dt > dt1)
+                float swr_new = float.Parse(val_swr, System.Globalization.CultureInfo.InvariantCulture);
+                float swr_alarm = (float)Properties.Settings.Default.swr_max_alarm;
+                if (swr_new > swr_alarm)
                 {
                     flag_swr_big = true;
                 }
@@ -2766,9 +2766,9 @@ namespace AT_1500
                 d2 = 260 + pwr_angle[(int)store_angle2] - 5;
                 d2_x1 = d2_x0 + (d2 * Math.Cos(d2_angleg));
                 d2_y1 = d2_y0 + (d2 * Math.Sin(d2_angleg));
-                float dt = float.Parse(val_swr, System.Globalization.CultureInfo.InvariantCulture);
-                float dt1 = (float)Properties.Settings.Default.swr_max_alarm;
-                if (dt > dt1)
+                float swr_new = float.Parse(val_swr, System.Globalization.CultureInfo.InvariantCulture);
+                float swr_alarm = (float)Properties.Settings.Default.swr_max_alarm;
+                if (swr_new > swr_alarm)
                 {
                     flag_swr_big = true;
                 }
