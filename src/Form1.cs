@@ -742,10 +742,9 @@ namespace AT_1500
                         }
                         string swr_str = "SWR:" + val_swr;
                         udpClient.Send(Encoding.ASCII.GetBytes(swr_str), Encoding.ASCII.GetBytes(swr_str).Length, "127.0.0.1", UdpPort);
-                        float swr_val = float.Parse(val_swr, System.Globalization.CultureInfo.InvariantCulture);
                         // SWR is also kept as an integer × 100 for the needle meter: "1.35"
                         // becomes 135.
-                        int_val_swr = Convert.ToInt32(swr_val * 100);
+                        int_val_swr = Convert.ToInt32(swr_new * 100);
                         if (swr_display_mode)
                         {
                             flag_print_swr = 1;
@@ -829,9 +828,6 @@ namespace AT_1500
                         if (mode_cat == 1)
                         {
                             Byte[] bytesToSend = { 0xFE, 0xFE, 0x94, 0xE0, 0x03, 0xFD,};
-                            string st__ = string.Empty;
-                            foreach (byte element in bytesToSend)
-                                st__ += ((char)element).ToString();
                             Port_cat.Write(bytesToSend, 0, bytesToSend.Length);
                         }
 
@@ -1039,8 +1035,7 @@ namespace AT_1500
         /// </summary>
         private void MessageReceived(object sender, MessageReceivedEventArgs args)
         {
-            string str = "(null)";
-            str = Encoding.UTF8.GetString(args.Data.Array, 0, args.Data.Count);
+            string str = Encoding.UTF8.GetString(args.Data.Array, 0, args.Data.Count);
 
             queue_TCI.Enqueue(str);
 
@@ -1293,7 +1288,6 @@ namespace AT_1500
                         // Example: "vfo:0,0,7050000;" splits into "0", "0", "7050000;", giving
                         // Freq "7050".
                         Freq = cap_f_array[2].Substring(0, cap_f_array[2].Length - 4);
-                        Freq = Freq;
                         ready_data = "freq_TCI";
                         ready_TCI = "freq_TCI";
                         if (!silence_mode_on)
@@ -1502,7 +1496,7 @@ namespace AT_1500
                                             if (array_freq[i] == dataset_freq)
                                             {
 
-                                                array_swr[i] = (float)dataset_swr / 100;
+                                                array_swr[i] = dataset_swr / 100;
                                                 find_freq_dataset = true;
                                                 break;
                                             }
@@ -1511,7 +1505,7 @@ namespace AT_1500
                                         if (find_freq_dataset == false)
                                         {
                                             array_freq[array_i] = dataset_freq;
-                                            array_swr[array_i] = (float)dataset_swr / 100;
+                                            array_swr[array_i] = dataset_swr / 100;
                                             array_i++;
                                         }
                                        
